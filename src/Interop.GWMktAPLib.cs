@@ -1,0 +1,224 @@
+#pragma warning disable 1591
+
+namespace GWMktAPLib
+{
+    using System.Runtime.InteropServices;
+    using System.Runtime.InteropServices.ComTypes;
+
+    /// <summary>
+    /// Receives calls from the market data component through its event interface and forwards each
+    /// one to the matching delegate field. A method whose field is null returns without doing
+    /// anything, so an event with no attached handler is dropped.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.None)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public sealed class _DGWMktAPEvents_SinkHelper : _DGWMktAPEvents
+    {
+        /// <summary>
+        /// Every delegate field is public so that code outside this class can set or clear it.
+        /// There is one field per event interface method, and a method forwards its arguments in
+        /// the order it received them.
+        /// </summary>
+        public _DGWMktAPEvents_AboutBoxEventHandler m_AboutBoxDelegate;
+
+        public _DGWMktAPEvents_OnMktStatusChangeEventHandler m_OnMktStatusChangeDelegate;
+
+        public _DGWMktAPEvents_OnRegErrorEventHandler m_OnRegErrorDelegate;
+
+        public _DGWMktAPEvents_OnGetMktDataEventHandler m_OnGetMktDataDelegate;
+
+        public _DGWMktAPEvents_OnGetMktQuoteEventHandler m_OnGetMktQuoteDelegate;
+
+        public _DGWMktAPEvents_OnGetMktAllEventHandler m_OnGetMktAllDelegate;
+
+        public _DGWMktAPEvents_OnGetDelayCloseEventHandler m_OnGetDelayCloseDelegate;
+
+        public _DGWMktAPEvents_OnGetBreakResumeEventHandler m_OnGetBreakResumeDelegate;
+
+        public _DGWMktAPEvents_OnGetTradeStatusEventHandler m_OnGetTradeStatusDelegate;
+
+        public _DGWMktAPEvents_OnTickRegErrorEventHandler m_OnTickRegErrorDelegate;
+
+        public _DGWMktAPEvents_OnGetTickDataEventHandler m_OnGetTickDataDelegate;
+
+        public _DGWMktAPEvents_OnTickRangeDataErrorEventHandler m_OnTickRangeDataErrorDelegate;
+
+        public _DGWMktAPEvents_OnGetTickRangeDataEventHandler m_OnGetTickRangeDataDelegate;
+
+        public _DGWMktAPEvents_OnGetTimePackEventHandler m_OnGetTimePackDelegate;
+
+        /// <summary>
+        /// Holds the cookie for this sink's connection to the component. It starts at zero, and it
+        /// is the value needed to disconnect this same sink later.
+        /// </summary>
+        public int m_dwCookie;
+
+        public void AboutBox()
+        {
+            // The field is read once for the null check and again for the call. If another thread
+            // clears it between the two reads, the call can throw a NullReferenceException.
+            if (this.m_AboutBoxDelegate != null)
+            {
+                this.m_AboutBoxDelegate();
+                return;
+            }
+        }
+
+        /// <summary>
+        /// The parameter names are single letters, so the delegate's declared signature is the only
+        /// guide to what each argument means.
+        /// </summary>
+        public void OnMktStatusChange(int a, string b)
+        {
+            if (this.m_OnMktStatusChangeDelegate != null)
+            {
+                this.m_OnMktStatusChangeDelegate(a, b);
+                return;
+            }
+        }
+
+        public void OnRegError(string a, int b, int c)
+        {
+            if (this.m_OnRegErrorDelegate != null)
+            {
+                this.m_OnRegErrorDelegate(a, b, c);
+                return;
+            }
+        }
+
+        public void OnGetMktData(string a, string b, string c, string d)
+        {
+            if (this.m_OnGetMktDataDelegate != null)
+            {
+                this.m_OnGetMktDataDelegate(a, b, c, d);
+                return;
+            }
+        }
+
+        public void OnGetMktQuote(string a, string b, string c)
+        {
+            if (this.m_OnGetMktQuoteDelegate != null)
+            {
+                this.m_OnGetMktQuoteDelegate(a, b, c);
+                return;
+            }
+        }
+
+        /// <summary>
+        /// Forwards all nineteen strings in the order received. A handler that reads the fields by
+        /// position depends on that order staying the same.
+        /// </summary>
+        public void OnGetMktAll(string a, string b, string c, string d, string e, string f, string g, string h, string i, string j, string k, string l, string m, string n, string o, string p, string q, string r, string s)
+        {
+            if (this.m_OnGetMktAllDelegate != null)
+            {
+                this.m_OnGetMktAllDelegate(a, b, c, d, e, f, g, h, i, j, k, l, m, n, o, p, q, r, s);
+                return;
+            }
+        }
+
+        public void OnGetDelayClose(string a, string b)
+        {
+            if (this.m_OnGetDelayCloseDelegate != null)
+            {
+                this.m_OnGetDelayCloseDelegate(a, b);
+                return;
+            }
+        }
+
+        public void OnGetBreakResume(string a, string b, string c)
+        {
+            if (this.m_OnGetBreakResumeDelegate != null)
+            {
+                this.m_OnGetBreakResumeDelegate(a, b, c);
+                return;
+            }
+        }
+
+        public void OnGetTradeStatus(string a, string b)
+        {
+            if (this.m_OnGetTradeStatusDelegate != null)
+            {
+                this.m_OnGetTradeStatusDelegate(a, b);
+                return;
+            }
+        }
+
+        /// <summary>
+        /// Has the same shape as OnRegError but is kept as a separate event, so a handler attached
+        /// to one is not called for the other.
+        /// </summary>
+        public void OnTickRegError(string a, int b, int c)
+        {
+            if (this.m_OnTickRegErrorDelegate != null)
+            {
+                this.m_OnTickRegErrorDelegate(a, b, c);
+                return;
+            }
+        }
+
+        public void OnGetTickData(string a, string b, string c, string d, string e, string f, string g, string h, string i, string j)
+        {
+            if (this.m_OnGetTickDataDelegate != null)
+            {
+                this.m_OnGetTickDataDelegate(a, b, c, d, e, f, g, h, i, j);
+                return;
+            }
+        }
+
+        /// <summary>
+        /// Unlike OnTickRegError, this error event passes only one int after the string.
+        /// </summary>
+        public void OnTickRangeDataError(string a, int b)
+        {
+            if (this.m_OnTickRangeDataErrorDelegate != null)
+            {
+                this.m_OnTickRangeDataErrorDelegate(a, b);
+                return;
+            }
+        }
+
+        public void OnGetTickRangeData(string a, string b, string c, string d, string e)
+        {
+            if (this.m_OnGetTickRangeDataDelegate != null)
+            {
+                this.m_OnGetTickRangeDataDelegate(a, b, c, d, e);
+                return;
+            }
+        }
+
+        public void OnGetTimePack(string a, string b)
+        {
+            if (this.m_OnGetTimePackDelegate != null)
+            {
+                this.m_OnGetTimePackDelegate(a, b);
+                return;
+            }
+        }
+
+        /// <summary>
+        /// Internal, so only code in this assembly can create a sink. The constructor starts every
+        /// handler as null, which means a new sink ignores every event until a delegate is
+        /// assigned.
+        /// </summary>
+        internal _DGWMktAPEvents_SinkHelper()
+        {
+            this.m_dwCookie = 0;
+            this.m_AboutBoxDelegate = null;
+            this.m_OnMktStatusChangeDelegate = null;
+            this.m_OnRegErrorDelegate = null;
+            this.m_OnGetMktDataDelegate = null;
+            this.m_OnGetMktQuoteDelegate = null;
+            this.m_OnGetMktAllDelegate = null;
+            this.m_OnGetDelayCloseDelegate = null;
+            this.m_OnGetBreakResumeDelegate = null;
+            this.m_OnGetTradeStatusDelegate = null;
+            this.m_OnTickRegErrorDelegate = null;
+            this.m_OnGetTickDataDelegate = null;
+            this.m_OnTickRangeDataErrorDelegate = null;
+            this.m_OnGetTickRangeDataDelegate = null;
+            this.m_OnGetTimePackDelegate = null;
+            return;
+        }
+    }
+}
