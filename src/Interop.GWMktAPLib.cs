@@ -2,6 +2,8 @@
 
 namespace GWMktAPLib
 {
+    using System;
+    using System.Collections.Generic;
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
 
@@ -219,6 +221,147 @@ namespace GWMktAPLib
             this.m_OnGetTickRangeDataDelegate = null;
             this.m_OnGetTimePackDelegate = null;
             return;
+        }
+    }
+
+    /// <summary>
+    /// Joins handlers to the component's events. Each added handler gets a sink helper of its own,
+    /// advised on the component's connection point for _DGWMktAPEvents; removing the handler
+    /// unadvises that sink. Under Mono this is how a caller attaches handlers, since Mono does not
+    /// route the events of GWMktAPClass here.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.None)]
+    public sealed class _DGWMktAPEvents_EventProvider : _DGWMktAPEvents_Event
+    {
+        private readonly IConnectionPointContainer m_ConnectionPointContainer;
+
+        private readonly List<_DGWMktAPEvents_SinkHelper> m_aEventSinkHelpers = new List<_DGWMktAPEvents_SinkHelper>();
+
+        /// <summary>
+        /// Found on the first added handler and kept for every sink after it.
+        /// </summary>
+        private IConnectionPoint m_ConnectionPoint;
+
+        public _DGWMktAPEvents_EventProvider(object pointContainer)
+        {
+            this.m_ConnectionPointContainer = (IConnectionPointContainer) pointContainer;
+        }
+
+        private void Advise(Action<_DGWMktAPEvents_SinkHelper> attach)
+        {
+            lock (this.m_aEventSinkHelpers)
+            {
+                if (this.m_ConnectionPoint == null)
+                {
+                    Guid iid = typeof(_DGWMktAPEvents).GUID;
+                    this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out this.m_ConnectionPoint);
+                }
+                _DGWMktAPEvents_SinkHelper sink = new _DGWMktAPEvents_SinkHelper();
+                attach(sink);
+                this.m_ConnectionPoint.Advise(sink, out sink.m_dwCookie);
+                this.m_aEventSinkHelpers.Add(sink);
+            }
+        }
+
+        /// <summary>
+        /// Unadvises and drops the first sink that holds the handler; a handler that no sink holds
+        /// changes nothing.
+        /// </summary>
+        private void Unadvise(Predicate<_DGWMktAPEvents_SinkHelper> holds)
+        {
+            lock (this.m_aEventSinkHelpers)
+            {
+                _DGWMktAPEvents_SinkHelper sink = this.m_aEventSinkHelpers.Find(holds);
+                if (sink != null)
+                {
+                    this.m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                    this.m_aEventSinkHelpers.Remove(sink);
+                }
+            }
+        }
+
+        public event _DGWMktAPEvents_AboutBoxEventHandler _DGWMktAPEvents_Event_AboutBox
+        {
+            add { this.Advise(sink => sink.m_AboutBoxDelegate = value); }
+            remove { this.Unadvise(sink => sink.m_AboutBoxDelegate == value); }
+        }
+
+        public event _DGWMktAPEvents_OnGetMktAllEventHandler OnGetMktAll
+        {
+            add { this.Advise(sink => sink.m_OnGetMktAllDelegate = value); }
+            remove { this.Unadvise(sink => sink.m_OnGetMktAllDelegate == value); }
+        }
+
+        public event _DGWMktAPEvents_OnGetBreakResumeEventHandler OnGetBreakResume
+        {
+            add { this.Advise(sink => sink.m_OnGetBreakResumeDelegate = value); }
+            remove { this.Unadvise(sink => sink.m_OnGetBreakResumeDelegate == value); }
+        }
+
+        public event _DGWMktAPEvents_OnGetDelayCloseEventHandler OnGetDelayClose
+        {
+            add { this.Advise(sink => sink.m_OnGetDelayCloseDelegate = value); }
+            remove { this.Unadvise(sink => sink.m_OnGetDelayCloseDelegate == value); }
+        }
+
+        public event _DGWMktAPEvents_OnGetMktDataEventHandler OnGetMktData
+        {
+            add { this.Advise(sink => sink.m_OnGetMktDataDelegate = value); }
+            remove { this.Unadvise(sink => sink.m_OnGetMktDataDelegate == value); }
+        }
+
+        public event _DGWMktAPEvents_OnGetMktQuoteEventHandler OnGetMktQuote
+        {
+            add { this.Advise(sink => sink.m_OnGetMktQuoteDelegate = value); }
+            remove { this.Unadvise(sink => sink.m_OnGetMktQuoteDelegate == value); }
+        }
+
+        public event _DGWMktAPEvents_OnGetTimePackEventHandler OnGetTimePack
+        {
+            add { this.Advise(sink => sink.m_OnGetTimePackDelegate = value); }
+            remove { this.Unadvise(sink => sink.m_OnGetTimePackDelegate == value); }
+        }
+
+        public event _DGWMktAPEvents_OnGetTradeStatusEventHandler OnGetTradeStatus
+        {
+            add { this.Advise(sink => sink.m_OnGetTradeStatusDelegate = value); }
+            remove { this.Unadvise(sink => sink.m_OnGetTradeStatusDelegate == value); }
+        }
+
+        public event _DGWMktAPEvents_OnMktStatusChangeEventHandler OnMktStatusChange
+        {
+            add { this.Advise(sink => sink.m_OnMktStatusChangeDelegate = value); }
+            remove { this.Unadvise(sink => sink.m_OnMktStatusChangeDelegate == value); }
+        }
+
+        public event _DGWMktAPEvents_OnRegErrorEventHandler OnRegError
+        {
+            add { this.Advise(sink => sink.m_OnRegErrorDelegate = value); }
+            remove { this.Unadvise(sink => sink.m_OnRegErrorDelegate == value); }
+        }
+
+        public event _DGWMktAPEvents_OnGetTickRangeDataEventHandler OnGetTickRangeData
+        {
+            add { this.Advise(sink => sink.m_OnGetTickRangeDataDelegate = value); }
+            remove { this.Unadvise(sink => sink.m_OnGetTickRangeDataDelegate == value); }
+        }
+
+        public event _DGWMktAPEvents_OnGetTickDataEventHandler OnGetTickData
+        {
+            add { this.Advise(sink => sink.m_OnGetTickDataDelegate = value); }
+            remove { this.Unadvise(sink => sink.m_OnGetTickDataDelegate == value); }
+        }
+
+        public event _DGWMktAPEvents_OnTickRangeDataErrorEventHandler OnTickRangeDataError
+        {
+            add { this.Advise(sink => sink.m_OnTickRangeDataErrorDelegate = value); }
+            remove { this.Unadvise(sink => sink.m_OnTickRangeDataErrorDelegate == value); }
+        }
+
+        public event _DGWMktAPEvents_OnTickRegErrorEventHandler OnTickRegError
+        {
+            add { this.Advise(sink => sink.m_OnTickRegErrorDelegate = value); }
+            remove { this.Unadvise(sink => sink.m_OnTickRegErrorDelegate == value); }
         }
     }
 }

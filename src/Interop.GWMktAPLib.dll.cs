@@ -62,6 +62,24 @@ namespace GWMktAPLib
         public virtual extern void SetLog(int __MIDL___DGWMktAP0000);
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(12)]
         public virtual extern void SetSendTimePack([MarshalAs(UnmanagedType.LPWStr)] string strTradeType, [MarshalAs(UnmanagedType.LPWStr)] string strStatus);
+        /// <summary>
+        /// The events of _DGWMktAPEvents_Event. Mono does not route them, so attaching a handler
+        /// here throws under Mono: attach it to a _DGWMktAPEvents_EventProvider instead.
+        /// </summary>
+        public virtual extern event _DGWMktAPEvents_AboutBoxEventHandler _DGWMktAPEvents_Event_AboutBox;
+        public virtual extern event _DGWMktAPEvents_OnGetMktAllEventHandler OnGetMktAll;
+        public virtual extern event _DGWMktAPEvents_OnGetBreakResumeEventHandler OnGetBreakResume;
+        public virtual extern event _DGWMktAPEvents_OnGetDelayCloseEventHandler OnGetDelayClose;
+        public virtual extern event _DGWMktAPEvents_OnGetMktDataEventHandler OnGetMktData;
+        public virtual extern event _DGWMktAPEvents_OnGetMktQuoteEventHandler OnGetMktQuote;
+        public virtual extern event _DGWMktAPEvents_OnGetTimePackEventHandler OnGetTimePack;
+        public virtual extern event _DGWMktAPEvents_OnGetTradeStatusEventHandler OnGetTradeStatus;
+        public virtual extern event _DGWMktAPEvents_OnMktStatusChangeEventHandler OnMktStatusChange;
+        public virtual extern event _DGWMktAPEvents_OnRegErrorEventHandler OnRegError;
+        public virtual extern event _DGWMktAPEvents_OnGetTickRangeDataEventHandler OnGetTickRangeData;
+        public virtual extern event _DGWMktAPEvents_OnGetTickDataEventHandler OnGetTickData;
+        public virtual extern event _DGWMktAPEvents_OnTickRangeDataErrorEventHandler OnTickRangeDataError;
+        public virtual extern event _DGWMktAPEvents_OnTickRegErrorEventHandler OnTickRegError;
     }
 
     /// <summary>
@@ -194,4 +212,54 @@ namespace GWMktAPLib
     public delegate void _DGWMktAPEvents_OnGetMktDataEventHandler([MarshalAs(UnmanagedType.BStr)] string PriType, [MarshalAs(UnmanagedType.BStr)] string symbol, [MarshalAs(UnmanagedType.BStr)] string Qty, [MarshalAs(UnmanagedType.BStr)] string Pri);
     [ComVisible(false)]
     public delegate void _DGWMktAPEvents_OnGetMktQuoteEventHandler([MarshalAs(UnmanagedType.BStr)] string symbol, [MarshalAs(UnmanagedType.BStr)] string DisClosure, [MarshalAs(UnmanagedType.BStr)] string Duration);
+    [ComVisible(false)]
+    public delegate void _DGWMktAPEvents_OnGetTickDataEventHandler([MarshalAs(UnmanagedType.BStr)] string strSymbol, [MarshalAs(UnmanagedType.BStr)] string strTickSn, [MarshalAs(UnmanagedType.BStr)] string strMatchTime, [MarshalAs(UnmanagedType.BStr)] string strBuyPri, [MarshalAs(UnmanagedType.BStr)] string strSellPri, [MarshalAs(UnmanagedType.BStr)] string strMatchPri, [MarshalAs(UnmanagedType.BStr)] string strMatchQty, [MarshalAs(UnmanagedType.BStr)] string strTolMatQty, [MarshalAs(UnmanagedType.BStr)] string strMatchAmt, [MarshalAs(UnmanagedType.BStr)] string strTolMatAmt);
+    [ComVisible(false)]
+    public delegate void _DGWMktAPEvents_OnGetTickRangeDataEventHandler([MarshalAs(UnmanagedType.BStr)] string strSymbol, [MarshalAs(UnmanagedType.BStr)] string strStartTime, [MarshalAs(UnmanagedType.BStr)] string strEndTime, [MarshalAs(UnmanagedType.BStr)] string strTolMatQty, [MarshalAs(UnmanagedType.BStr)] string strTolMatAmt);
+    [ComVisible(false)]
+    public delegate void _DGWMktAPEvents_OnGetTimePackEventHandler([MarshalAs(UnmanagedType.BStr)] string strTradeType, [MarshalAs(UnmanagedType.BStr)] string strTime);
+    [ComVisible(false)]
+    public delegate void _DGWMktAPEvents_OnGetTradeStatusEventHandler([MarshalAs(UnmanagedType.BStr)] string symbol, [MarshalAs(UnmanagedType.BStr)] string TradeStatus);
+    [ComVisible(false)]
+    public delegate void _DGWMktAPEvents_OnMktStatusChangeEventHandler(int Status, [MarshalAs(UnmanagedType.BStr)] string Msg);
+    [ComVisible(false)]
+    public delegate void _DGWMktAPEvents_OnRegErrorEventHandler([MarshalAs(UnmanagedType.BStr)] string symbol, int updmode, int ErrCode);
+    [ComVisible(false)]
+    public delegate void _DGWMktAPEvents_OnTickRangeDataErrorEventHandler([MarshalAs(UnmanagedType.BStr)] string strSymbol, int lErrCode);
+    [ComVisible(false)]
+    public delegate void _DGWMktAPEvents_OnTickRegErrorEventHandler([MarshalAs(UnmanagedType.BStr)] string strSymbol, int lMode, int lErrCode);
+
+    /// <summary>
+    /// One event for each _DGWMktAPEvents method. On .NET Framework the runtime routes an event of
+    /// GWMktAPClass to _DGWMktAPEvents_EventProvider; Mono does not, so a caller there attaches its
+    /// handlers to a provider created over the component. The AboutBox event takes the importer's
+    /// name, since GWMktAPClass has a method named AboutBox.
+    /// </summary>
+    [ComEventInterface(typeof(_DGWMktAPEvents), typeof(_DGWMktAPEvents_EventProvider)), TypeLibType((short) 0x10), ComVisible(false)]
+    public interface _DGWMktAPEvents_Event
+    {
+        event _DGWMktAPEvents_AboutBoxEventHandler _DGWMktAPEvents_Event_AboutBox;
+        event _DGWMktAPEvents_OnGetMktAllEventHandler OnGetMktAll;
+        event _DGWMktAPEvents_OnGetBreakResumeEventHandler OnGetBreakResume;
+        event _DGWMktAPEvents_OnGetDelayCloseEventHandler OnGetDelayClose;
+        event _DGWMktAPEvents_OnGetMktDataEventHandler OnGetMktData;
+        event _DGWMktAPEvents_OnGetMktQuoteEventHandler OnGetMktQuote;
+        event _DGWMktAPEvents_OnGetTimePackEventHandler OnGetTimePack;
+        event _DGWMktAPEvents_OnGetTradeStatusEventHandler OnGetTradeStatus;
+        event _DGWMktAPEvents_OnMktStatusChangeEventHandler OnMktStatusChange;
+        event _DGWMktAPEvents_OnRegErrorEventHandler OnRegError;
+        event _DGWMktAPEvents_OnGetTickRangeDataEventHandler OnGetTickRangeData;
+        event _DGWMktAPEvents_OnGetTickDataEventHandler OnGetTickData;
+        event _DGWMktAPEvents_OnTickRangeDataErrorEventHandler OnTickRangeDataError;
+        event _DGWMktAPEvents_OnTickRegErrorEventHandler OnTickRegError;
+    }
+
+    /// <summary>
+    /// The coclass interface: it carries the Guid of _DGWMktAP, and CoClass makes new GWMktAP()
+    /// create a GWMktAPClass.
+    /// </summary>
+    [Guid("B0942468-55D1-4FB5-B5BF-8BFD8BD289C1"), CoClass(typeof(GWMktAPClass)), ComImport]
+    public interface GWMktAP : _DGWMktAP, _DGWMktAPEvents_Event
+    {
+    }
 }
