@@ -19,7 +19,7 @@ namespace GWMktAPLib
     /// ClassInterfaceType.None, so no class interface is generated and callers go through
     /// _DGWMktAP. TypeLibType 0x22 combines FCanCreate and FControl.
     /// </summary>
-    [ClassInterface((short) 0), ComSourceInterfaces("GWMktAPLib._DGWMktAPEvents\0\0"), Guid("E93362D9-DF7E-49D2-9B82-8D838BC0A031"), TypeLibType((short) 0x22), DefaultMember("SetMktLogon"), ComImport]
+    [ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("GWMktAPLib._DGWMktAPEvents\0\0"), Guid("E93362D9-DF7E-49D2-9B82-8D838BC0A031"), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl), DefaultMember("SetMktLogon"), ComImport]
     public class GWMktAPClass : _DGWMktAP, GWMktAP, _DGWMktAPEvents_Event
     {
         /// <summary>
@@ -87,7 +87,7 @@ namespace GWMktAPLib
     /// by vtable slot. Member order here does not matter, but each DispId must match the native
     /// type library. TypeLibType 0x1000 marks the interface as dispatchable.
     /// </summary>
-    [DefaultMember("SetMktLogon"), Guid("B0942468-55D1-4FB5-B5BF-8BFD8BD289C1"), TypeLibType((short) 0x1000), InterfaceType((short) 2), ComImport]
+    [DefaultMember("SetMktLogon"), Guid("B0942468-55D1-4FB5-B5BF-8BFD8BD289C1"), TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), ComImport]
     public interface _DGWMktAP
     {
         /// <summary>
@@ -146,7 +146,7 @@ namespace GWMktAPLib
     /// This is the outgoing event interface that the component calls back on. Its DispIds must
     /// match the native source interface exactly, or callbacks reach the wrong handler or none.
     /// </summary>
-    [Guid("9759CAB6-2946-469C-BE6A-FBD3969CF811"), TypeLibType((short) 0x1000), InterfaceType((short) 2), ComImport]
+    [Guid("9759CAB6-2946-469C-BE6A-FBD3969CF811"), TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), ComImport]
     public interface _DGWMktAPEvents
     {
         [DispId(-552), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
@@ -235,7 +235,7 @@ namespace GWMktAPLib
     /// handlers to a provider created over the component. The AboutBox event takes the importer's
     /// name, since GWMktAPClass has a method named AboutBox.
     /// </summary>
-    [ComEventInterface(typeof(_DGWMktAPEvents), typeof(_DGWMktAPEvents_EventProvider)), TypeLibType((short) 0x10), ComVisible(false)]
+    [ComEventInterface(typeof(_DGWMktAPEvents), typeof(_DGWMktAPEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
     public interface _DGWMktAPEvents_Event
     {
         event _DGWMktAPEvents_AboutBoxEventHandler _DGWMktAPEvents_Event_AboutBox;
