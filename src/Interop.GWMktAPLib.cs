@@ -67,41 +67,40 @@ namespace GWMktAPLib
         }
 
         /// <summary>
-        /// The parameter names are single letters, so the delegate's declared signature is the only
-        /// guide to what each argument means.
+        /// Each method's parameters take their names from the same method of _DGWMktAPEvents.
         /// </summary>
-        public void OnMktStatusChange(int a, string b)
+        public void OnMktStatusChange(int Status, string Msg)
         {
             if (this.m_OnMktStatusChangeDelegate != null)
             {
-                this.m_OnMktStatusChangeDelegate(a, b);
+                this.m_OnMktStatusChangeDelegate(Status, Msg);
                 return;
             }
         }
 
-        public void OnRegError(string a, int b, int c)
+        public void OnRegError(string symbol, int updmode, int ErrCode)
         {
             if (this.m_OnRegErrorDelegate != null)
             {
-                this.m_OnRegErrorDelegate(a, b, c);
+                this.m_OnRegErrorDelegate(symbol, updmode, ErrCode);
                 return;
             }
         }
 
-        public void OnGetMktData(string a, string b, string c, string d)
+        public void OnGetMktData(string PriType, string symbol, string Qty, string Pri)
         {
             if (this.m_OnGetMktDataDelegate != null)
             {
-                this.m_OnGetMktDataDelegate(a, b, c, d);
+                this.m_OnGetMktDataDelegate(PriType, symbol, Qty, Pri);
                 return;
             }
         }
 
-        public void OnGetMktQuote(string a, string b, string c)
+        public void OnGetMktQuote(string symbol, string DisClosure, string Duration)
         {
             if (this.m_OnGetMktQuoteDelegate != null)
             {
-                this.m_OnGetMktQuoteDelegate(a, b, c);
+                this.m_OnGetMktQuoteDelegate(symbol, DisClosure, Duration);
                 return;
             }
         }
@@ -110,38 +109,38 @@ namespace GWMktAPLib
         /// Forwards all nineteen strings in the order received. A handler that reads the fields by
         /// position depends on that order staying the same.
         /// </summary>
-        public void OnGetMktAll(string a, string b, string c, string d, string e, string f, string g, string h, string i, string j, string k, string l, string m, string n, string o, string p, string q, string r, string s)
+        public void OnGetMktAll(string symbol, string RefPri, string OpenPri, string HighPri, string LowPri, string UpPri, string DnPri, string MatchTime, string MatchPri, string MatchQty, string TolMatchQty, string BestBuyQty, string BestBuyPri, string BestSellQty, string BestSellPri, string FDBPri, string FDBQty, string FDSPri, string FDSQty)
         {
             if (this.m_OnGetMktAllDelegate != null)
             {
-                this.m_OnGetMktAllDelegate(a, b, c, d, e, f, g, h, i, j, k, l, m, n, o, p, q, r, s);
+                this.m_OnGetMktAllDelegate(symbol, RefPri, OpenPri, HighPri, LowPri, UpPri, DnPri, MatchTime, MatchPri, MatchQty, TolMatchQty, BestBuyQty, BestBuyPri, BestSellQty, BestSellPri, FDBPri, FDBQty, FDSPri, FDSQty);
                 return;
             }
         }
 
-        public void OnGetDelayClose(string a, string b)
+        public void OnGetDelayClose(string symbol, string DelayClose)
         {
             if (this.m_OnGetDelayCloseDelegate != null)
             {
-                this.m_OnGetDelayCloseDelegate(a, b);
+                this.m_OnGetDelayCloseDelegate(symbol, DelayClose);
                 return;
             }
         }
 
-        public void OnGetBreakResume(string a, string b, string c)
+        public void OnGetBreakResume(string symbol, string BreakTime, string ResumeTime)
         {
             if (this.m_OnGetBreakResumeDelegate != null)
             {
-                this.m_OnGetBreakResumeDelegate(a, b, c);
+                this.m_OnGetBreakResumeDelegate(symbol, BreakTime, ResumeTime);
                 return;
             }
         }
 
-        public void OnGetTradeStatus(string a, string b)
+        public void OnGetTradeStatus(string symbol, string TradeStatus)
         {
             if (this.m_OnGetTradeStatusDelegate != null)
             {
-                this.m_OnGetTradeStatusDelegate(a, b);
+                this.m_OnGetTradeStatusDelegate(symbol, TradeStatus);
                 return;
             }
         }
@@ -150,20 +149,20 @@ namespace GWMktAPLib
         /// Has the same shape as OnRegError but is kept as a separate event, so a handler attached
         /// to one is not called for the other.
         /// </summary>
-        public void OnTickRegError(string a, int b, int c)
+        public void OnTickRegError(string strSymbol, int lMode, int lErrCode)
         {
             if (this.m_OnTickRegErrorDelegate != null)
             {
-                this.m_OnTickRegErrorDelegate(a, b, c);
+                this.m_OnTickRegErrorDelegate(strSymbol, lMode, lErrCode);
                 return;
             }
         }
 
-        public void OnGetTickData(string a, string b, string c, string d, string e, string f, string g, string h, string i, string j)
+        public void OnGetTickData(string strSymbol, string strTickSn, string strMatchTime, string strBuyPri, string strSellPri, string strMatchPri, string strMatchQty, string strTolMatQty, string strMatchAmt, string strTolMatAmt)
         {
             if (this.m_OnGetTickDataDelegate != null)
             {
-                this.m_OnGetTickDataDelegate(a, b, c, d, e, f, g, h, i, j);
+                this.m_OnGetTickDataDelegate(strSymbol, strTickSn, strMatchTime, strBuyPri, strSellPri, strMatchPri, strMatchQty, strTolMatQty, strMatchAmt, strTolMatAmt);
                 return;
             }
         }
@@ -171,29 +170,29 @@ namespace GWMktAPLib
         /// <summary>
         /// Unlike OnTickRegError, this error event passes only one int after the string.
         /// </summary>
-        public void OnTickRangeDataError(string a, int b)
+        public void OnTickRangeDataError(string strSymbol, int lErrCode)
         {
             if (this.m_OnTickRangeDataErrorDelegate != null)
             {
-                this.m_OnTickRangeDataErrorDelegate(a, b);
+                this.m_OnTickRangeDataErrorDelegate(strSymbol, lErrCode);
                 return;
             }
         }
 
-        public void OnGetTickRangeData(string a, string b, string c, string d, string e)
+        public void OnGetTickRangeData(string strSymbol, string strStartTime, string strEndTime, string strTolMatQty, string strTolMatAmt)
         {
             if (this.m_OnGetTickRangeDataDelegate != null)
             {
-                this.m_OnGetTickRangeDataDelegate(a, b, c, d, e);
+                this.m_OnGetTickRangeDataDelegate(strSymbol, strStartTime, strEndTime, strTolMatQty, strTolMatAmt);
                 return;
             }
         }
 
-        public void OnGetTimePack(string a, string b)
+        public void OnGetTimePack(string strTradeType, string strTime)
         {
             if (this.m_OnGetTimePackDelegate != null)
             {
-                this.m_OnGetTimePackDelegate(a, b);
+                this.m_OnGetTimePackDelegate(strTradeType, strTime);
                 return;
             }
         }
